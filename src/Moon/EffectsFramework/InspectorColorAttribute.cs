@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+namespace Moon.EffectsFramework
+{
+    /// <summary>
+    /// Color is read from m_color, not from the r, g, b, a fields.
+    /// </summary>
+    public class InspectorColorAttribute : Attribute
+    {
+        public float r;
+
+        public float g;
+
+        public float b;
+
+        public float a;
+
+        private Color m_color;
+
+        public Color Color => m_color;
+    }
+}
