@@ -3,7 +3,7 @@ namespace Moon.InteractionGraph
   /// <summary>
   /// Holds a reference to a node.
   /// </summary>
-  public class InteractionNodeContext
+  public class ContextNode
   {
     public IInteractionNode Node;
   }

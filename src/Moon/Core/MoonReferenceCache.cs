@@ -1,0 +1,6 @@
+namespace Moon.Core
+{
+    public class MoonReferenceCache<T>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Moon
+{
+	public interface IMoonDriverExecutionOrderMap
+	{
+		bool TryGetExecutionOrderFor(Type type, out int order);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Moon.InteractionGraph
+{
+    public interface ICondition
+    {
+        bool Validate(ContextNode context);
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Moon.InteractionGraph
+{
+    public class MoonAnimator : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Moon.InterceptorUtils
+{
+    public class InterceptorSink
+    {
+    }
+}
