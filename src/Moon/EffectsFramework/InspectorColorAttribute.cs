@@ -19,5 +19,14 @@ namespace Moon.EffectsFramework
         private Color m_color;
 
         public Color Color => m_color;
+
+        public InspectorColorAttribute(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+            m_color = new Color(r, g, b, a);
+        }
     }
 }

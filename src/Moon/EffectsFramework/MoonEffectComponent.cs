@@ -18,6 +18,7 @@ namespace Moon.EffectsFramework
   {
     GameObject Prefab { get; }
     List<MoonEffectVariationModifier> Modifiers { get; }
+    List<MoonEffectVariantionInstance> Variantions { get; }
   }
 
   /// <summary>

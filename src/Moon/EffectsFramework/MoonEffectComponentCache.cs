@@ -17,6 +17,12 @@ namespace Moon.EffectsFramework
 
         public GameObject Target => m_target;
 
+        public MoonEffectComponentCache(GameObject target)
+        {
+            m_target = target;
+            m_componentCache = new Dictionary<Type, List<Component>>();
+        }
+
         public List<Component> GetAllComponentsOfType(Type type)
         {
             // The first request for a type fills the cache; later requests return that list even

@@ -19,6 +19,10 @@ namespace Moon.EffectsFramework
 
 			public void Reset()
 			{
+				Renderer = null!;
+				Color = default;
+				ShaderProperties = default;
+				Scale = default;
 			}
 		}
 
@@ -33,20 +37,22 @@ namespace Moon.EffectsFramework
 			{
 				get
 				{
-					return null;
+					return m_instances;
 				}
 				set
 				{
+					m_instances = value;
 				}
 			}
 
 			public MoonEffectRevertibleRendererData CreateNewInstance()
 			{
-				return null;
+				return new MoonEffectRevertibleRendererData();
 			}
 
 			public void Clear()
 			{
+				Instances.Clear();
 			}
 		}
 
@@ -94,6 +100,34 @@ namespace Moon.EffectsFramework
 
 			public void Reset()
 			{
+				ParticleSystem = null;
+				SimulationSpeed = default;
+				StartColor = default;
+				ColorOverTime = default;
+				StartSizeX = default;
+				StartSizeY = default;
+				StartSizeZ = default;
+				MaxParticles = default;
+				Bursts = default;
+				EmissionRateOverDistance = default;
+				EmissionRateOverTime = default;
+				StartSpeed = default;
+				OrbitalOffsetX = default;
+				OrbitalOffsetY = default;
+				OrbitalOffsetZ = default;
+				OrbitalX = default;
+				OrbitalY = default;
+				OrbitalZ = default;
+				Radial = default;
+				SpeedModifier = default;
+				X = default;
+				Y = default;
+				Z = default;
+				StartLifetime = default;
+				GravityModifierMultiplier = default;
+				ShapeScale = default;
+				CollisionEnabled = default;
+				SkipRevertingSpeed = default;
 			}
 		}
 
@@ -105,20 +139,22 @@ namespace Moon.EffectsFramework
 			{
 				get
 				{
-					return null;
+					return m_instances;
 				}
 				set
 				{
+					m_instances = value;
 				}
 			}
 
 			public MoonEffectRevertibleParticleData CreateNewInstance()
 			{
-				return null;
+				return new MoonEffectRevertibleParticleData();
 			}
 
 			public void Clear()
 			{
+				Instances.Clear();
 			}
 		}
 
@@ -130,8 +166,58 @@ namespace Moon.EffectsFramework
 			public List<MoonEffectRevertibleParticleData>? ParticleData;
 			public List<MoonEffectRevertibleRendererData>? RendererData;
 
+			/// <summary>
+			/// Takes the state that the modifiers change from the particle system, as one snapshot of it.
+			/// </summary>
+			public static MoonEffectRevertibleData CreateState(ParticleSystem particleSystem)
+			{
+				MoonEffectRevertibleParticleData particleData = MoonEffectPools.ParticleData.GetInstance();
+				ParticleSystem.MainModule main = particleSystem.main;
+				ParticleSystem.EmissionModule emission = particleSystem.emission;
+				particleData.ParticleSystem = particleSystem;
+				particleData.SimulationSpeed = main.simulationSpeed;
+				// Without a separate size for each axis, StartSizeX holds the start size.
+				particleData.StartSizeX = main.startSize;
+				particleData.StartSpeed = main.startSpeed;
+				particleData.StartLifetime = main.startLifetime;
+				particleData.GravityModifierMultiplier = main.gravityModifier.multiplier;
+				particleData.MaxParticles = main.maxParticles;
+				particleData.EmissionRateOverTime = emission.rateOverTime;
+				particleData.EmissionRateOverDistance = emission.rateOverDistance;
+				particleData.Bursts = new ParticleSystem.Burst[emission.burstCount];
+				emission.GetBursts(particleData.Bursts);
+				particleData.ShapeScale = particleSystem.shape.scale;
+
+				MoonEffectRevertibleData data = MoonEffectPools.RevertableData.GetInstance();
+				data.ParticleData ??= new List<MoonEffectRevertibleParticleData>();
+				data.ParticleData.Add(particleData);
+				return data;
+			}
+
+			/// <summary>
+			/// Hands the snapshots that it holds back to their pools.
+			/// </summary>
 			public void Reset()
 			{
+				if (ParticleData != null)
+				{
+					foreach (MoonEffectRevertibleParticleData particleData in ParticleData)
+					{
+						MoonEffectPools.ParticleData.ReturnToPool(particleData);
+					}
+
+					ParticleData.Clear();
+				}
+
+				if (RendererData != null)
+				{
+					foreach (MoonEffectRevertibleRendererData rendererData in RendererData)
+					{
+						MoonEffectPools.RendererData.ReturnToPool(rendererData);
+					}
+
+					RendererData.Clear();
+				}
 			}
 		}
 
@@ -143,20 +229,22 @@ namespace Moon.EffectsFramework
 			{
 				get
 				{
-					return null;
+					return m_instances;
 				}
 				set
 				{
+					m_instances = value;
 				}
 			}
 
 			public MoonEffectRevertibleData CreateNewInstance()
 			{
-				return null;
+				return new MoonEffectRevertibleData();
 			}
 
 			public void Clear()
 			{
+				Instances.Clear();
 			}
 		}
 	}

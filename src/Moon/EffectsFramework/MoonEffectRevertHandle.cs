@@ -21,14 +21,41 @@ namespace Moon.EffectsFramework
 
 		public void AddData(IRevertMoonEffectLogic logic, MoonEffectGenericRevertibleData.MoonEffectRevertibleData data)
 		{
+			m_logic ??= new List<IRevertMoonEffectLogic>();
+			m_revertableData ??= new List<MoonEffectGenericRevertibleData.MoonEffectRevertibleData>();
+			m_logic.Add(logic);
+			m_revertableData.Add(data);
 		}
 
+		/// <summary>
+		/// Gives each snapshot back to the logic that took it, the last first, so that a value that
+		/// several modifiers changed returns to what it was before the first; then hands the snapshots
+		/// back to their pool.
+		/// </summary>
 		public void Revert()
 		{
+			if (m_logic == null || m_revertableData == null)
+			{
+				return;
+			}
+
+			for (int i = m_logic.Count - 1; i >= 0; i--)
+			{
+				m_logic[i].Revert(m_revertableData[i]);
+				MoonEffectPools.RevertableData.ReturnToPool(m_revertableData[i]);
+			}
+
+			m_logic.Clear();
+			m_revertableData.Clear();
 		}
 
 		public void Reset()
 		{
+			Root = null;
+			Children?.Clear();
+			ParticlesWithOriginalSpeedStored?.Clear();
+			m_logic?.Clear();
+			m_revertableData?.Clear();
 		}
 	}
 }

@@ -1,12 +1,8 @@
 using System;
-using Moon.Data.Modifiers;
 using UnityEngine;
 
 namespace Moon.EffectsFramework
 {
-    /// <summary>
-    /// Apply and Revert are empty, so Multiplier has no effect on a spawned particle system.
-    /// </summary>
     [Serializable]
     [Name("Shape"), InspectorColor(0.5f, 1, 0, 0.7f)]
     public class MoonEffectShapeModifier : MoonEffectVariationModifier
@@ -15,10 +11,27 @@ namespace Moon.EffectsFramework
 
         public override void Apply(IMoonEffectComponentCache input, MoonEffectRevertHandle revertHandle)
         {
+            foreach (var part in input.GetAllComponentsOfType<ParticleSystem>())
+            {
+                revertHandle.AddData(this, MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part));
+                var shape = part.shape;
+                shape.scale = Vector3.Scale(shape.scale, Multiplier);
+            }
         }
 
         public override void Revert(MoonEffectGenericRevertibleData.MoonEffectRevertibleData data)
         {
+            foreach (var particleData in data.ParticleData)
+            {
+                // A particle system that is gone is passed over.
+                if (particleData.ParticleSystem == null)
+                {
+                    continue;
+                }
+
+                var shape = particleData.ParticleSystem.shape;
+                shape.scale = particleData.ShapeScale;
+            }
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Moon.Data.Modifiers;
 using UnityEngine;
 
 namespace Moon.EffectsFramework
@@ -20,24 +19,29 @@ namespace Moon.EffectsFramework
             for (int index = 0; index < parts.Count; index++)
             {
                 var part = (ParticleSystem)parts[index];
-                // Each part index gets its own key from CreateName, so repeated entries for one
-                // system do not overwrite each other.
-                for (int i = 0; i < MoonEffectModifierUtility.PartCount(part); i++)
-                {
-                    revertHandle.RefInitialState[MoonEffectModifierUtility.CreateName(part, i)] =
-                        MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part);
-                    // startSize is a struct copy; the scaled curve only takes effect once assigned
-                    // back through main. Example: multiplier 2 with Multiplier 1.5 gives 3.
-                    var value = part.main.startSize;
-                    value.multiplier *= Multiplier;
-                    var main = part.main;
-                    main.startSize = value;
-                }
+                revertHandle.AddData(this, MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part));
+                // startSize is a struct copy; the scaled curve only takes effect once assigned
+                // back through main. Example: multiplier 2 with Multiplier 1.5 gives 3.
+                var value = part.main.startSize;
+                value.multiplier *= Multiplier;
+                var main = part.main;
+                main.startSize = value;
             }
         }
 
         public override void Revert(MoonEffectGenericRevertibleData.MoonEffectRevertibleData data)
         {
+            foreach (var particleData in data.ParticleData)
+            {
+                // A particle system that is gone is passed over.
+                if (particleData.ParticleSystem == null)
+                {
+                    continue;
+                }
+
+                var main = particleData.ParticleSystem.main;
+                main.startSize = particleData.StartSizeX;
+            }
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Moon.Data.Modifiers;
 using UnityEngine;
 
 namespace Moon.EffectsFramework
@@ -18,7 +17,7 @@ namespace Moon.EffectsFramework
 
         /// <summary>
         /// Scales start speed, simulation speed, gravity and lifetime of every particle system
-        /// under the effect, recording first state per key before changing anything.
+        /// under the effect, recording each one's state before changing anything.
         /// </summary>
         public override void Apply(IMoonEffectComponentCache input, MoonEffectRevertHandle revertHandle)
         {
@@ -26,34 +25,46 @@ namespace Moon.EffectsFramework
             for (int index = 0; index < parts.Count; index++)
             {
                 var part = (ParticleSystem)parts[index];
-                for (int i = 0; i < MoonEffectModifierUtility.PartCount(part); i++)
-                {
-                    revertHandle.RefInitialState[MoonEffectModifierUtility.CreateName(part, i)] =
-                        MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part);
-                    // Every value read here is a copy; nothing changes on the system until the
-                    // assignments through main2 below.
-                    var velocitySpeed = part.main.startSpeed;
-                    var simulationSpeed = part.main.simulationSpeed;
-                    var gravitySpeed = part.main.gravityModifier;
-                    var lifeTime = part.main.startLifetime;
-                    // Multipliers compound on the current value, so applying twice squares the
-                    // factor: 2 then 2 gives 4 times the original. A zero multiplier stops that
-                    // quantity entirely.
-                    velocitySpeed.multiplier *= VelocityMultiplier;
-                    simulationSpeed *= SimulationSpeedMultiplier;
-                    gravitySpeed.multiplier *= GravityMultiplier;
-                    lifeTime.multiplier *= LifeTimeMultiplier;
-                    var main2 = part.main;
-                    main2.startSpeed = velocitySpeed;
-                    main2.simulationSpeed = simulationSpeed;
-                    main2.gravityModifier = gravitySpeed;
-                    main2.startLifetime = lifeTime;
-                }
+                revertHandle.AddData(this, MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part));
+                // Every value read here is a copy; nothing changes on the system until the
+                // assignments through main2 below.
+                var velocitySpeed = part.main.startSpeed;
+                var simulationSpeed = part.main.simulationSpeed;
+                var gravitySpeed = part.main.gravityModifier;
+                var lifeTime = part.main.startLifetime;
+                // Multipliers compound on the current value, so applying twice squares the
+                // factor: 2 then 2 gives 4 times the original. A zero multiplier stops that
+                // quantity entirely.
+                velocitySpeed.multiplier *= VelocityMultiplier;
+                simulationSpeed *= SimulationSpeedMultiplier;
+                gravitySpeed.multiplier *= GravityMultiplier;
+                lifeTime.multiplier *= LifeTimeMultiplier;
+                var main2 = part.main;
+                main2.startSpeed = velocitySpeed;
+                main2.simulationSpeed = simulationSpeed;
+                main2.gravityModifier = gravitySpeed;
+                main2.startLifetime = lifeTime;
             }
         }
 
         public override void Revert(MoonEffectGenericRevertibleData.MoonEffectRevertibleData data)
         {
+            foreach (var particleData in data.ParticleData)
+            {
+                // A particle system that is gone is passed over.
+                if (particleData.ParticleSystem == null)
+                {
+                    continue;
+                }
+
+                var main = particleData.ParticleSystem.main;
+                var gravity = main.gravityModifier;
+                gravity.multiplier = particleData.GravityModifierMultiplier;
+                main.startSpeed = particleData.StartSpeed;
+                main.simulationSpeed = particleData.SimulationSpeed;
+                main.gravityModifier = gravity;
+                main.startLifetime = particleData.StartLifetime;
+            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Moon.Core;
-using Moon.Data.Modifiers;
 using UnityEngine;
 
 namespace Moon.EffectsFramework
@@ -22,7 +21,7 @@ namespace Moon.EffectsFramework
             GameObject gameObject =
                 (!(effectComposition is MoonEffectOverride moonEffectOverride) ||
                  moonEffectOverride.Override == null)
-                    ? UnityEngine.Object.Instantiate(effectComposition.Effect, position, rotation).gameObject
+                    ? UnityEngine.Object.Instantiate(effectComposition.Prefab, position, rotation).gameObject
                     : UnityEngine.Object.Instantiate(moonEffectOverride.Override, position, rotation).gameObject;
             MoonEffectComponentCache moonEffectComponentCache = new MoonEffectComponentCache(gameObject);
             foreach (MoonEffectVariantionInstance variantion in effectComposition.Variantions)

@@ -10,5 +10,10 @@ namespace Moon.EffectsFramework
         private readonly string m_name;
 
         public string Name => m_name;
+
+        public NameAttribute(string name)
+        {
+            m_name = name;
+        }
     }
 }

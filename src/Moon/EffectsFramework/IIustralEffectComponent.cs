@@ -1,0 +1,7 @@
+namespace Moon.EffectsFramework
+{
+    public interface IIustralEffectComponent
+    {
+        void OnEnter(MoonEffectRevertHandle effectHandle);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Moon.EffectsFramework
+{
+    public interface IMoonEffectModifierComponent
+    {
+        void Init(MoonEffectRevertHandle revertHandle);
+        void Register(EventTime timing);
+    }
+}
