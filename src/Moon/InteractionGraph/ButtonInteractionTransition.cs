@@ -50,6 +50,8 @@ namespace Moon.InteractionGraph
             set { OnFinishedBacking = value; }
         }
 
+        public bool IsCompleted => m_buttonPressed;
+
         public IInteractionNode TransitionDestination
         {
             get
@@ -75,6 +77,7 @@ namespace Moon.InteractionGraph
         public void OnOwnerEnter(IInteractionNode owner)
         {
             m_buttonPressed = false;
+            m_interactionBiding = owner.InteractionSettings.GetBinding(InteractionButton);
             // Routes the binding's callback to this transition; this replaces whatever action was
             // bound before.
             InteractionBinding.Action = OnButtonPressed;

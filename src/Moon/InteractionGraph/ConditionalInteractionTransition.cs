@@ -1,6 +1,5 @@
 using System;
 using Moon.Core;
-using Moon.Data.Modifiers;
 using UnityEngine;
 
 namespace Moon.InteractionGraph

@@ -8,5 +8,6 @@ namespace Moon.InteractionGraph
 	{
 		Action<InteractionGraphContext> OnActivated { get; set; }
 		Action<InteractionGraphContext> OnFinished { get; set; }
+		bool IsCompleted { get; }
 	}
 }

@@ -4,7 +4,7 @@ namespace Moon.InteractionGraph
 {
     public class InteractionGraphEvents
     {
-        public List<InteractionEvent> QueuedEvents;
+        public List<InteractionEvent> QueuedEvents = new List<InteractionEvent>();
 
         /// <summary>
         /// Events queue until ClearEvents; nothing here dispatches them.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Moon.Core;
 using UnityEngine;
 
@@ -15,17 +16,34 @@ namespace Moon.InteractionGraph
         /// <summary>
         /// One binding per face button, X, Y, A and B.
         /// </summary>
-        public InteractionBinding XInteractionBinding;
+        public InteractionBinding XInteractionBinding = new InteractionBinding();
 
-        public InteractionBinding YInteractionBinding;
+        public InteractionBinding YInteractionBinding = new InteractionBinding();
 
-        public InteractionBinding AInteractionBinding;
+        public InteractionBinding AInteractionBinding = new InteractionBinding();
 
-        public InteractionBinding BInteractionBinding;
+        public InteractionBinding BInteractionBinding = new InteractionBinding();
+
+        public List<IInteractionGraphEventHandler> Event = new List<IInteractionGraphEventHandler>();
 
         public IMessageProvider ResolvedMessageProvider
         {
             get { return m_interactctionMessageProvider.Value; }
+        }
+
+        public InteractionBinding GetBinding(InteractionBidingButton button)
+        {
+            switch (button)
+            {
+                case InteractionBidingButton.X:
+                    return XInteractionBinding;
+                case InteractionBidingButton.Y:
+                    return YInteractionBinding;
+                case InteractionBidingButton.A:
+                    return AInteractionBinding;
+                default:
+                    return BInteractionBinding;
+            }
         }
     }
 }

@@ -1,0 +1,9 @@
+namespace Moon.Timeline
+{
+    public enum InteractionTimelineStatus
+    {
+        Inactive,
+        Playing,
+        MarkedAsFinished
+    }
+}

@@ -1,0 +1,8 @@
+namespace Moon.Timeline
+{
+    public enum InteractionTimelineType
+    {
+        Normal,
+        PlayOverOtherTimelines
+    }
+}
