@@ -5,6 +5,7 @@ using System.Threading;
 using UnityEngine;
 using Moon.Telemetria;
 using Moon.InterceptorUtils;
+using Moon.EffectsFramework;
 
 /// <summary>
 /// Unity serializes the fields below. BuildId and BuildNumber, FinalBuild and finalBuild, and
@@ -17,24 +18,34 @@ public class RuntimeBuildInformation
     static RuntimeBuildInformation s_instance;
 
     /// <summary>
-    /// Returns null on every call, and s_instance is never assigned, so callers must handle a
-    /// missing build record.
+    /// Null where no build record was written, so callers must handle a missing build record.
     /// </summary>
     public static RuntimeBuildInformation Instance
     {
-        get { return null; }
+        get
+        {
+            if (s_instance == null)
+            {
+                s_instance = Read();
+            }
+
+            return s_instance;
+        }
     }
 
+    static string FilePath => System.IO.Path.Combine(Application.streamingAssetsPath, "RuntimeBuildInformation.json");
+
     /// <summary>
-    /// Returns null on every call.
+    /// Returns null where no record was written.
     /// </summary>
     static RuntimeBuildInformation Read()
     {
-        return null;
+        return System.IO.File.Exists(FilePath) ? JsonUtility.FromJson<RuntimeBuildInformation>(System.IO.File.ReadAllText(FilePath)) : null;
     }
 
     public static void Write(RuntimeBuildInformation info)
     {
+        System.IO.File.WriteAllText(FilePath, JsonUtility.ToJson(info));
     }
 
     [SerializeField]
@@ -94,20 +105,28 @@ public class RuntimeBuildInformation
 
     public void CollectSystemInformation()
     {
+        SystemRAM = SystemInfo.systemMemorySize + " MB";
+        CPUInfo = SystemInfo.processorType;
+        Controller = string.Join(", ", Input.GetJoystickNames());
     }
 
     public override string ToString()
     {
-        return null;
+        return $"Revision {Revision}, build {BuildId}, {BuildConfiguration}, final {FinalBuild}, development {DevelopmentBuild}, engine {EngineVersion}";
     }
 
     string m_buildIdStr;
     /// <summary>
-    /// Returns null on every call and never fills m_buildIdStr, so nothing is cached.
+    /// Makes the text once and keeps it in m_buildIdStr.
     /// </summary>
     public string GetBuildIdStrCached()
     {
-        return null;
+        if (m_buildIdStr == null)
+        {
+            m_buildIdStr = BuildId.ToString();
+        }
+
+        return m_buildIdStr;
     }
 }
 
@@ -119,21 +138,16 @@ public static class InterceptorInitializer
     public static bool Full;
 
 
-    /// <summary>
-    /// Always false here, so no caller is ever treated as running on the main thread.
-    /// </summary>
     static bool IsMainThread
     {
-        get { return false; }
+        get { return Thread.CurrentThread == s_mainThread; }
     }
 
 
-    /// <summary>
-    /// The full and getFrame arguments are not stored, so Full and s_lastTrackedFrame keep their
-    /// default values.
-    /// </summary>
     public static void Initialize(bool full, Func<int> getFrame)
     {
+        Full = full;
+        s_lastTrackedFrame = getFrame();
     }
     
     /// <summary>
@@ -142,6 +156,7 @@ public static class InterceptorInitializer
     static readonly System.Threading.Thread s_mainThread;
     static InterceptorInitializer()
     {
+        s_mainThread = Thread.CurrentThread;
     }
 }
 
@@ -149,15 +164,16 @@ public static class IMoonEffectPoolExtensions
 {
     public static void ReturnToPool<T>(this IMoonEffectPool<T> pool, T instance) where T : IMoonEffectPoolable
     {
+        instance.Reset();
+        pool.Instances.Push(instance);
     }
 
     /// <summary>
-    /// Returns default(T), which is null when T is a reference type, so a caller may get no
-    /// instance.
+    /// Hands out the instance returned last, or a new one where the pool holds none.
     /// </summary>
     public static T GetInstance<T>(this IMoonEffectPool<T> pool) where T : IMoonEffectPoolable
     {
-        return default(T);
+        return pool.Instances.Count > 0 ? pool.Instances.Pop() : pool.CreateNewInstance();
     }
 }
 
@@ -170,10 +186,26 @@ public class MoonEffectPools
 
     public static void ClearAllDataPools()
     {
+        RendererData.Clear();
+        ParticleData.Clear();
+        RevertableData.Clear();
     }
 
     static MoonEffectPools()
     {
+        RevertHandle = new MoonEffectRevertHandlePool { Instances = new Stack<MoonEffectRevertHandle>() };
+        RendererData = new MoonEffectGenericRevertibleData.MoonEffectRevertibleRendererDataPool
+        {
+            Instances = new Stack<MoonEffectGenericRevertibleData.MoonEffectRevertibleRendererData>()
+        };
+        ParticleData = new MoonEffectGenericRevertibleData.MoonEffectRevertibleParticleDataPool
+        {
+            Instances = new Stack<MoonEffectGenericRevertibleData.MoonEffectRevertibleParticleData>()
+        };
+        RevertableData = new MoonEffectGenericRevertibleData.MoonEffectRevertibleDataPool
+        {
+            Instances = new Stack<MoonEffectGenericRevertibleData.MoonEffectRevertibleData>()
+        };
     }
 }
 
@@ -205,92 +237,148 @@ public static class CoreTelemetriaUtils
     private static float s_sendLevel;
 
     /// <summary>
-    /// Returns null on every call, so any use of the result must be null-checked.
+    /// Creates the Telemetria on the first call.
     /// </summary>
     public static Moon.Telemetria.Telemetria Instance
     {
         get
         {
-            return null;
+            if (s_instance == null)
+            {
+                s_instance = InitializeTelemetria();
+            }
+
+            return s_instance;
         }
     }
 
     public static void SetCharacterName(string name)
     {
+        s_characterName = name;
     }
 
     public static void SetAccountName(string name)
     {
+        s_accountName = name;
     }
 
     public static void SetAccountId(string id)
     {
+        s_accountId = id;
     }
 
     public static void SetCharacterId(string id)
     {
+        s_characterId = id;
     }
 
     public static void SetRealmId(string id)
     {
+        s_realmId = id;
     }
 
     public static void SetSteamId(string id)
     {
+        s_steamId = id;
     }
 
     public static void SetPlatform(string platform)
     {
+        s_platform = platform;
     }
 
     static Telemetria InitializeTelemetria()
     {
-        return null;
+        s_sessionStartTime = Time.realtimeSinceStartup;
+        SystemInformation = new Moon.Telemetria.SystemInformation
+        {
+            ProcessorType = SystemInfo.processorType,
+            SystemMemorySize = SystemInfo.systemMemorySize
+        };
+        return new Telemetria(System.IO.Path.Combine(Application.persistentDataPath, "Telemetria.jsonl"));
     }
 
     static void OnBeforeAssemblyReload()
     {
+        Instance.Flush();
     }
 
+    /// <summary>
+    /// A record of a type that is not sent this session is dropped.
+    /// </summary>
     public static void Send(BaseData data, bool logQueueSize = false)
     {
+        if (!IsSentThisSession(data.GetType()))
+        {
+            return;
+        }
+
+        Instance.Send(data);
+        if (logQueueSize)
+        {
+            Debug.Log("Telemetria: " + Instance.QueueSize + " records wait to be sent");
+        }
     }
 
     public static void SetApplyCharacterData(Action<CharacterData> action)
     {
+        s_applyCharacterData = action;
     }
 
     public static void ApplyCharacterData(CharacterData data)
     {
+        data.CharacterName = s_characterName;
+        data.AccountName = s_accountName;
+        data.AccountId = s_accountId;
+        data.CharacterId = s_characterId;
+        data.RealmId = s_realmId;
+        data.SteamId = s_steamId;
+        data.Platform = s_platform;
+        s_applyCharacterData?.Invoke(data);
     }
 
     public static void SetDefaultSendRate(float rate)
     {
+        s_defaultSendRate = rate;
     }
 
     public static void SetSendRate<T>(float rate) where T : BaseData
     {
+        s_sendRates[typeof(T)] = rate;
     }
 
     /// <summary>
-    /// The out value is null and the result is false on every call here, so callers must take the
-    /// false branch and never read data; MaybeNullWhen(false) lets the compiler warn about that
-    /// null.
+    /// The session draws its send level once; a type is sent only when that level lies under its rate.
+    /// </summary>
+    private static bool IsSentThisSession(System.Type type)
+    {
+        return s_sendLevel < (s_sendRates.TryGetValue(type, out float rate) ? rate : s_defaultSendRate);
+    }
+
+    /// <summary>
+    /// False, with no record, where type T is not sent this session; MaybeNullWhen(false) lets the
+    /// compiler warn about that null.
     /// </summary>
     public static bool TryGetPoolData<T>([MaybeNullWhen(false)] out T data) where T : BaseData
     {
-        // Both assignments are needed because an out parameter must be assigned before the method
-        // returns.
-        data = null;
-        return default;
+        data = IsSentThisSession(typeof(T)) ? GetPoolData<T>() : null;
+        return data != null;
     }
 
-    /// <summary>
-    /// Returns null on every call, so the result must be null-checked before use.
-    /// </summary>
+    private static bool TryGetCharacterData<T>([MaybeNullWhen(false)] out T data) where T : CharacterData
+    {
+        if (!TryGetPoolData(out data))
+        {
+            return false;
+        }
+
+        ApplyCharacterData(data);
+        return true;
+    }
+
     public static T GetPoolData<T>() where T : BaseData
     {
-        return null;
+        return Instance.GetPoolData<T>();
     }
 
     /// <summary>
@@ -303,120 +391,273 @@ public static class CoreTelemetriaUtils
         private readonly T m_data;
         private readonly DateTime m_start;
 
+        public Measurement(T data)
+        {
+            m_data = data;
+            m_start = DateTime.UtcNow;
+        }
+
         public void Dispose()
         {
+            m_data.Duration = (float)(DateTime.UtcNow - m_start).TotalSeconds;
+            Send(m_data);
         }
     }
 
     public static void SendAsyncWatchdogCommandData(string commandName)
     {
+        if (TryGetPoolData(out AsyncWatchdogCommandData data))
+        {
+            data.CommandName = commandName;
+            Send(data);
+        }
     }
 
     public static void SendSceneTimingData(float duration, Moon.Telemetria.Type type)
     {
+        if (TryGetPoolData(out SceneTimingData data))
+        {
+            data.Duration = duration;
+            data.Type = type;
+            Send(data);
+        }
     }
     public static void SendExceptionData(string logString, string stackTrace, int count)
     {
+        if (TryGetPoolData(out ExceptionData data))
+        {
+            data.LogString = logString;
+            data.StackTrace = stackTrace;
+            data.Count = count;
+            Send(data);
+        }
     }
 
     public static void SendErrorData(string logString, string stackTrace, int count)
     {
+        if (TryGetPoolData(out ErrorData data))
+        {
+            data.LogString = logString;
+            data.StackTrace = stackTrace;
+            data.Count = count;
+            Send(data);
+        }
     }
 
     public static void SendCrashData(Vector3 position, float realtimeSinceStartup)
     {
+        if (TryGetCharacterData(out CrashData data))
+        {
+            data.Position = position;
+            data.RealtimeSinceStartup = realtimeSinceStartup;
+            Send(data);
+        }
     }
 
     public static void SendLocalizationErrorData(string id, string language)
     {
+        if (TryGetPoolData(out LocalizationErrorData data))
+        {
+            data.Id = id;
+            data.Language = language;
+            Send(data);
+        }
     }
     public static void SendTimingData(TimingData.Type type, float duration)
     {
+        if (TryGetPoolData(out TimingData data))
+        {
+            data.TimingType = type;
+            data.Duration = duration;
+            Send(data);
+        }
     }
 
     public static void SendEditorEventData(string eventName)
     {
+        if (TryGetPoolData(out EditorEventData data))
+        {
+            data.EventName = eventName;
+            Send(data);
+        }
     }
 
     public static void SendBakeData(long guid, string path, float duration, Moon.Telemetria.Type type)
     {
+        if (TryGetPoolData(out BakeData data))
+        {
+            data.Guid = guid;
+            data.Path = path;
+            data.Duration = duration;
+            data.Type = type;
+            Send(data);
+        }
     }
 
     public static void SendDisconnectData(string cause, int[] pingBuffer)
     {
+        if (TryGetCharacterData(out DisconnectData data))
+        {
+            data.Cause = cause;
+            data.PingBuffer = pingBuffer;
+            Send(data);
+        }
     }
 
     public static void SendGameLaunchData()
     {
+        if (TryGetPoolData(out GameLaunchData data))
+        {
+            data.SystemInformation = SystemInformation;
+            Send(data);
+        }
     }
 
     public static void SendGameCloseData()
     {
+        if (TryGetPoolData(out GameCloseData data))
+        {
+            data.SessionDuration = Time.realtimeSinceStartup - s_sessionStartTime;
+            Send(data);
+        }
+
+        Instance.Flush();
     }
 
     public static void SendSessionStartData(bool? onlineRealm, bool onlineSession, bool isOwner)
     {
+        if (TryGetCharacterData(out SessionStartData data))
+        {
+            data.OnlineRealm = onlineRealm;
+            data.OnlineSession = onlineSession;
+            data.IsOwner = isOwner;
+            Send(data);
+        }
     }
 
     public static void SendAccountCreateData()
     {
+        if (TryGetCharacterData(out AccountCreateData data))
+        {
+            Send(data);
+        }
     }
 
     public static void SendCharacterCreateData()
     {
+        if (TryGetCharacterData(out CharacterCreateData data))
+        {
+            Send(data);
+        }
     }
 
     public static void SendAchievementData()
     {
+        if (TryGetCharacterData(out AchievementData data))
+        {
+            Send(data);
+        }
     }
 
     public static void SendProgressionData()
     {
+        if (TryGetCharacterData(out ProgressionData data))
+        {
+            Send(data);
+        }
     }
 
     public static void SendLoginData()
     {
+        if (TryGetCharacterData(out LoginData data))
+        {
+            Send(data);
+        }
     }
 
     public static void SendMenuData(string type)
     {
+        if (TryGetCharacterData(out MenuData data))
+        {
+            data.Type = type;
+            Send(data);
+        }
     }
 
     public static void SendMatchResultData(int playerCount, bool localWin)
     {
+        if (TryGetCharacterData(out MatchResultData data))
+        {
+            data.PlayerCount = playerCount;
+            data.LocalWin = localWin;
+            Send(data);
+        }
     }
 
     public static void SendEditorWindowData(string windowName)
     {
+        if (TryGetPoolData(out EditorWindowData data))
+        {
+            data.WindowName = windowName;
+            Send(data);
+        }
     }
 
     public static void SendBackupData(string realmId, string backupArea)
     {
+        if (TryGetPoolData(out BackupData data))
+        {
+            data.RealmId = realmId;
+            data.BackupArea = backupArea;
+            Send(data);
+        }
     }
 
     public static void SendWhisperData(string realmId, string area)
     {
+        if (TryGetPoolData(out WhisperData data))
+        {
+            data.RealmId = realmId;
+            data.Area = area;
+            Send(data);
+        }
     }
 
     /// <summary>
-    /// This returns null on every call. A using statement on a null resource skips Dispose, so
-    /// callers may still wrap a block in it, but anything that calls Dispose directly needs a null
-    /// check.
+    /// Returns null where the record is not sent this session. A using statement on a null resource
+    /// skips Dispose, so callers may still wrap a block in it, but anything that calls Dispose
+    /// directly needs a null check.
     /// </summary>
     public static IDisposable MeasureEditorOpenLayer(string layer)
     {
-        return null;
+        if (!TryGetPoolData(out EditorOpenLayerData data))
+        {
+            return null;
+        }
+
+        data.Layer = layer;
+        return new Measurement<EditorOpenLayerData>(data);
     }
 
     /// <summary>
-    /// Returns null on every call, with the same using rule as MeasureEditorOpenLayer.
+    /// Returns null where the record is not sent this session, with the same using rule as
+    /// MeasureEditorOpenLayer.
     /// </summary>
     public static IDisposable MeasureEditorCloseLayer(string layer)
     {
-        return null;
+        if (!TryGetPoolData(out EditorCloseLayerData data))
+        {
+            return null;
+        }
+
+        data.Layer = layer;
+        return new Measurement<EditorCloseLayerData>(data);
     }
 
     static CoreTelemetriaUtils()
     {
+        s_sendRates = new Dictionary<System.Type, float>();
+        s_defaultSendRate = 1f;
+        s_sendLevel = UnityEngine.Random.value;
     }
 }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
 
 namespace Moon
 {
@@ -11,10 +14,22 @@ namespace Moon
 		/// </summary>
 		private Dictionary<Type, int> m_orderByType;
 
+		/// <summary>
+		/// Builds the map from the DefaultExecutionOrder attribute on the loaded component types.
+		/// </summary>
 		[JetBrains.Annotations.UsedImplicitly]
 		public static IMoonDriverExecutionOrderMap Get()
 		{
-			return null;
+			var map = new DefaultMoonDriverExecutionOrderMap { m_orderByType = new Dictionary<Type, int>() };
+			foreach (Type type in AppDomain.CurrentDomain.GetAssemblies().SelectMany(assembly => assembly.GetTypes()))
+			{
+				if (typeof(Component).IsAssignableFrom(type) && type.GetCustomAttribute<DefaultExecutionOrder>(false) is DefaultExecutionOrder attribute)
+				{
+					map.m_orderByType.Add(type, attribute.order);
+				}
+			}
+
+			return map;
 		}
 
 		/// <summary>
@@ -23,8 +38,7 @@ namespace Moon
 		/// </summary>
 		public bool TryGetExecutionOrderFor(Type type, out int order)
 		{
-			order = 0;
-			return false;
+			return m_orderByType.TryGetValue(type, out order);
 		}
 	}
 }

@@ -10,6 +10,12 @@ namespace Moon.Gui
   {
     private Color PreviousColor { get; set; }
 
+    public GizmosChangeColor(Color color)
+    {
+      PreviousColor = Gizmos.color;
+      Gizmos.color = color;
+    }
+
     public void Dispose()
     {
       Gizmos.color = PreviousColor;
@@ -17,10 +23,15 @@ namespace Moon.Gui
   }
 
   /// <summary>
-  /// Disposing closes the area group, so this must wrap a matching BeginArea call.
+  /// Opens an area group that disposing closes.
   /// </summary>
   public class GuiBeginArea : IDisposable
   {
+    public GuiBeginArea(Rect screenRect)
+    {
+      GUILayout.BeginArea(screenRect);
+    }
+
     public void Dispose()
     {
       GUILayout.EndArea();
@@ -28,10 +39,15 @@ namespace Moon.Gui
   }
 
   /// <summary>
-  /// Disposing closes a horizontal layout group that must already be open.
+  /// Opens a horizontal layout group that disposing closes.
   /// </summary>
   public class GuiBeginHorizontal : IDisposable
   {
+    public GuiBeginHorizontal()
+    {
+      GUILayout.BeginHorizontal();
+    }
+
     public void Dispose()
     {
       GUILayout.EndHorizontal();
@@ -39,11 +55,17 @@ namespace Moon.Gui
   }
 
   /// <summary>
-  /// Scroll holds the position reported when the view opened. Disposing ends the scroll view.
+  /// Scroll holds the position that BeginScrollView gave back when the view opened. Disposing ends the
+  /// scroll view.
   /// </summary>
   public class GuiBeginScrollView : IDisposable
   {
     public Vector2 Scroll { get; }
+
+    public GuiBeginScrollView(Vector2 scroll)
+    {
+      Scroll = GUILayout.BeginScrollView(scroll);
+    }
 
     public void Dispose()
     {
@@ -53,6 +75,11 @@ namespace Moon.Gui
 
   public class GuiBeginVertical : IDisposable
   {
+    public GuiBeginVertical()
+    {
+      GUILayout.BeginVertical();
+    }
+
     public void Dispose()
     {
       GUILayout.EndVertical();
@@ -66,6 +93,12 @@ namespace Moon.Gui
   {
     private Color PreviousColor { get; set; }
 
+    public GuiChangeBackgroundColor(Color color)
+    {
+      PreviousColor = GUI.backgroundColor;
+      GUI.backgroundColor = color;
+    }
+
     public void Dispose()
     {
       GUI.backgroundColor = PreviousColor;
@@ -76,6 +109,12 @@ namespace Moon.Gui
   {
     private Color PreviousColor { get; set; }
 
+    public GuiChangeColor(Color color)
+    {
+      PreviousColor = GUI.color;
+      GUI.color = color;
+    }
+
     public void Dispose()
     {
       GUI.color = PreviousColor;
@@ -85,6 +124,12 @@ namespace Moon.Gui
   public class GuiChangeContentColor : IDisposable
   {
     private Color PreviousColor { get; set; }
+
+    public GuiChangeContentColor(Color color)
+    {
+      PreviousColor = GUI.contentColor;
+      GUI.contentColor = color;
+    }
 
     public void Dispose()
     {
@@ -98,6 +143,12 @@ namespace Moon.Gui
   public class GuiEnable : IDisposable
   {
     private bool PreviousState { get; set; }
+
+    public GuiEnable(bool enabled)
+    {
+      PreviousState = GUI.enabled;
+      GUI.enabled = enabled;
+    }
 
     public void Dispose()
     {

@@ -1,0 +1,6 @@
+namespace Moon.Telemetria
+{
+    public class AccountCreateData : CharacterData
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public class AsyncWatchdogCommandData : BaseData
+    {
+        public string CommandName;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Moon.Telemetria
+{
+    public class BackupData : BaseData
+    {
+        public string RealmId;
+        public string BackupArea;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Moon.Telemetria
+{
+    public class DisconnectData : CharacterData
+    {
+        public string Cause;
+        public int[] PingBuffer;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public class EditorEventData : BaseData
+    {
+        public string EventName;
+    }
+}

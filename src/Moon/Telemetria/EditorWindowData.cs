@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public class EditorWindowData : BaseData
+    {
+        public string WindowName;
+    }
+}

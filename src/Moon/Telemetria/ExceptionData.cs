@@ -1,0 +1,9 @@
+namespace Moon.Telemetria
+{
+    public class ExceptionData : BaseData
+    {
+        public string LogString;
+        public string StackTrace;
+        public int Count;
+    }
+}

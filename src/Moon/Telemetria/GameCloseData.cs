@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public class GameCloseData : BaseData
+    {
+        public float SessionDuration;
+    }
+}

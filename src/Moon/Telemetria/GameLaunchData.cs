@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public class GameLaunchData : BaseData
+    {
+        public SystemInformation SystemInformation;
+    }
+}

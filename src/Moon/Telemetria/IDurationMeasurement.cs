@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public interface IDurationMeasurement
+    {
+        float Duration { get; set; }
+    }
+}

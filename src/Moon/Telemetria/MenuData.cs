@@ -1,0 +1,7 @@
+namespace Moon.Telemetria
+{
+    public class MenuData : CharacterData
+    {
+        public string Type;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Moon.Telemetria
+{
+    public class SystemInformation
+    {
+        public string ProcessorType;
+        public int SystemMemorySize;
+    }
+}

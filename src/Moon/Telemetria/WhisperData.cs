@@ -1,0 +1,8 @@
+namespace Moon.Telemetria
+{
+    public class WhisperData : BaseData
+    {
+        public string RealmId;
+        public string Area;
+    }
+}
