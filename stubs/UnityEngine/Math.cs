@@ -12,8 +12,6 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
-
-        public override string ToString() => $"({x}, {y})";
     }
 
     public struct Vector3
@@ -30,8 +28,6 @@ namespace UnityEngine
         }
 
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     public struct Vector4

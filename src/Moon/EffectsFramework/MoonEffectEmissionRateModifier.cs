@@ -44,14 +44,8 @@ namespace Moon.EffectsFramework
 
 		public override void Revert(MoonEffectGenericRevertibleData.MoonEffectRevertibleData data)
 		{
-			foreach (var particleData in data.ParticleData)
+			foreach (var particleData in data.LiveParticleData)
 			{
-				// A particle system that is gone is passed over.
-				if (particleData.ParticleSystem == null)
-				{
-					continue;
-				}
-
 				var emission = particleData.ParticleSystem.emission;
 				emission.rateOverTime = particleData.EmissionRateOverTime;
 				emission.rateOverDistance = particleData.EmissionRateOverDistance;

@@ -1,5 +1,6 @@
 #nullable  enable
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Moon.EffectsFramework
@@ -165,6 +166,12 @@ namespace Moon.EffectsFramework
 			/// </summary>
 			public List<MoonEffectRevertibleParticleData>? ParticleData;
 			public List<MoonEffectRevertibleRendererData>? RendererData;
+
+			/// <summary>
+			/// The particle snapshots whose particle system is still there; one that is gone is passed over.
+			/// </summary>
+			public IEnumerable<MoonEffectRevertibleParticleData> LiveParticleData =>
+				ParticleData!.Where(particleData => particleData.ParticleSystem != null);
 
 			/// <summary>
 			/// Takes the state that the modifiers change from the particle system, as one snapshot of it.
