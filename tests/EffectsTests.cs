@@ -24,6 +24,9 @@ public class EffectsTests
     public void SpawnAppliesVariationsToACopyAndAddsTheCustomModifier()
     {
         GameObject prefab = Prefab("Prefab");
+        var child = new GameObject("Child with a modifier");
+        child.transform.parent = prefab.transform;
+        child.AddComponent<MoonEffectCustomModifier>();
         var customModifier = new GameObject("Template").AddComponent<MoonEffectCustomModifier>();
         customModifier.Timings.Add(new EventTime());
         var composition = new MoonEffectOverride { Prefab = prefab };
@@ -39,7 +42,7 @@ public class EffectsTests
         Assert.True(effect.TryGetComponent(out MoonEffectCustomModifier added));
         Assert.Same(handle, added.RevertHandle);
         Assert.Single(added.RegisteredTimings);
-        Assert.True(added.Entered);
+        Assert.All(effect.GetComponentsInChildren<MoonEffectCustomModifier>(), modifier => Assert.True(modifier.Entered));
         Assert.Contains(MoonEffectsHandler.Instance.RecordedEffects, recorded => recorded.Effect == effect && recorded.RevertHandle == handle);
     }
 

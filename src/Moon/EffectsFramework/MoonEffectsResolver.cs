@@ -75,7 +75,7 @@ namespace Moon.EffectsFramework
                 foreach (Component componentsInChild in gameObject.GetComponentsInChildren(type))
                 {
                     ((IMoonEffectModifierComponent)componentsInChild).Init(revertHandle);
-                    if (gameObject.TryGetComponent(out IIustralEffectComponent component3))
+                    if (componentsInChild.TryGetComponent(out IIustralEffectComponent component3))
                     {
                         MoonEffectRevertHandle effecthandle2 = revertHandle;
                         component3.OnEnter(effecthandle2);
