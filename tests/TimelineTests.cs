@@ -65,14 +65,43 @@ public class TimelineTests
     }
 
     [Fact]
-    public void RandomModePlaysOneTimeline()
+    public void EachTimelineKeepsItsOwnHandlersBesideTheNodesAndTheSettingsStayAsTheyAre()
     {
-        MoonTimeline first = Timeline(5, 10f);
+        MoonTimeline first = Timeline(-1, 1f);
         MoonTimeline second = Timeline(5, 10f);
+        var own = new Recorder();
+        var settings = new Recorder();
+        second.InteractionGraphEventHandlers.Add(own);
+        InteractionGraphTests.Graph(out TimelineNode node);
+        node.InteractionSettings.Event.Add(settings);
+        node.Timelines = new List<MoonReference<MoonTimeline>> { new MoonReference<MoonTimeline>(first), new MoonReference<MoonTimeline>(second) };
 
-        Play(TimelineNodeMode.Random, out _, first, second);
+        Engine.RunFrame(1f);
+        Engine.RunFrame(1f);
 
-        Assert.Equal(1, (first.TimelineStatus == InteractionTimelineStatus.Playing ? 1 : 0) + (second.TimelineStatus == InteractionTimelineStatus.Playing ? 1 : 0));
+        Assert.Equal(InteractionTimelineStatus.Playing, second.TimelineStatus);
+        Assert.Equal(new[] { settings }, node.InteractionSettings.Event);
+        Assert.Equal(new[] { settings }, first.InteractionGraphEventHandlers);
+        Assert.Equal(new[] { own, settings }, second.InteractionGraphEventHandlers);
+    }
+
+    [Fact]
+    public void RandomModeWaitsOnThePickedTimelineAndFinishesAtOnceWithNone()
+    {
+        // The pick is random: over ten entries, one that picks past the first timeline is all but certain.
+        for (int i = 0; i < 10; i++)
+        {
+            MoonTimeline first = Timeline(5, 10f);
+            MoonTimeline second = Timeline(5, 10f);
+
+            Play(TimelineNodeMode.Random, out TimelineNode node, first, second);
+
+            Assert.Equal(1, (first.TimelineStatus == InteractionTimelineStatus.Playing ? 1 : 0) + (second.TimelineStatus == InteractionTimelineStatus.Playing ? 1 : 0));
+            Assert.False(node.IsCompleted);
+        }
+
+        Play(TimelineNodeMode.Random, out TimelineNode empty);
+        Assert.True(empty.IsCompleted);
     }
 
     [Fact]

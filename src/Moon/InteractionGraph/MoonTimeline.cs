@@ -89,12 +89,12 @@ namespace Moon.InteractionGraph
 
     protected override void OnEnter(InteractionGraphContext context)
     {
-      if(InteractionSettings != null)
+      // Each resolved timeline's own handlers gain the settings handlers, so that they hear its
+      // skips.
+      for(int i = 0; i < ResolvedTimelines.Count; i++)
       {
-        CollectExternalEventHandlers(InteractionSettings.Event);
+        CollectExternalEventHandlers(ResolvedTimelines[i].InteractionGraphEventHandlers);
       }
-      // Context.Settings is dereferenced without a null check, unlike InteractionSettings.
-      CollectExternalEventHandlers(Context.Settings.Event);
 
       switch(Mode)
       {
@@ -115,8 +115,13 @@ namespace Moon.InteractionGraph
           if(ResolvedTimelines.Count > 0)
           {
             // Range with integers excludes the upper bound, so the pick is always a valid index.
-            // CurrentTimeline still points at m_timelineIndx, not at the one picked here.
-            ResolvedTimelines[UnityEngine.Random.Range(0, ResolvedTimelines.Count)].Play();
+            // The pick becomes CurrentTimeline, which updates watch.
+            m_timelineIndx = UnityEngine.Random.Range(0, ResolvedTimelines.Count);
+            ResolvedTimelines[m_timelineIndx].Play();
+          }
+          else
+          {
+            Finish();
           }
           break;
       }
@@ -254,9 +259,9 @@ namespace Moon.InteractionGraph
     }
 
     /// <summary>
-    /// The handler list is matched by reference. The first time a list is seen, it is rebuilt with
-    /// the external handlers and stored. After that, the stored list is copied back into the
-    /// timeline's own list.
+    /// The timeline is matched to the snapshot of its own handlers taken at initialisation; its list
+    /// becomes that snapshot with the external handlers added. A timeline without a snapshot has its
+    /// list rebuilt with the external handlers alone, and stored.
     /// </summary>
     private void CacheEventHandlers(MoonTimeline timeline, List<IInteractionGraphEventHandler> eventHandlers)
     {
@@ -273,7 +278,7 @@ namespace Moon.InteractionGraph
       int index = -1;
       for(int i = 0; i < m_eventHandlersPerTimeline.Count; i++)
       {
-        if(m_eventHandlersPerTimeline[i] == eventHandlers)
+        if(ResolvedTimelines[i] == timeline)
         {
           index = i;
         }
@@ -291,6 +296,7 @@ namespace Moon.InteractionGraph
       {
         timeline.InteractionGraphEventHandlers.Clear();
         timeline.InteractionGraphEventHandlers.AddRange(m_eventHandlersPerTimeline[index]);
+        CollectExternalEventHandlers(timeline.InteractionGraphEventHandlers);
       }
     }
 
@@ -329,8 +335,7 @@ namespace Moon.InteractionGraph
     }
 
     /// <summary>
-    /// Takes a snapshot of each timeline's handlers. Because these are copies, CacheEventHandlers
-    /// will not match them by reference.
+    /// Takes a snapshot of each timeline's own handlers, in the resolved order, for CacheEventHandlers.
     /// </summary>
     protected override void OnInitialize(InteractionGraphContext context)
     {
