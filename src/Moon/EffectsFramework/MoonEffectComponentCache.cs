@@ -39,7 +39,7 @@ namespace Moon.EffectsFramework
         {
             if (!m_componentCache.ContainsKey(typeof(T)))
             {
-                m_componentCache.Add(typeof(T), Target.GetComponentsInChildren<T>(true).ToList().Cast<Component>()
+                m_componentCache.Add(typeof(T), Target.GetComponentsInChildren<T>(true).Cast<Component>()
                     .ToList());
             }
 

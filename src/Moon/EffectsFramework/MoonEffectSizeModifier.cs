@@ -18,7 +18,7 @@ namespace Moon.EffectsFramework
             var parts = input.GetAllComponentsOfType<ParticleSystem>();
             for (int index = 0; index < parts.Count; index++)
             {
-                var part = (ParticleSystem)parts[index];
+                var part = parts[index];
                 revertHandle.AddData(this, MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part));
                 // startSize is a struct copy; the scaled curve only takes effect once assigned
                 // back through main. Example: multiplier 2 with Multiplier 1.5 gives 3.

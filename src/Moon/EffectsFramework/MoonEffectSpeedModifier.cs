@@ -24,10 +24,10 @@ namespace Moon.EffectsFramework
             var parts = input.GetAllComponentsOfType<ParticleSystem>();
             for (int index = 0; index < parts.Count; index++)
             {
-                var part = (ParticleSystem)parts[index];
+                var part = parts[index];
                 revertHandle.AddData(this, MoonEffectGenericRevertibleData.MoonEffectRevertibleData.CreateState(part));
                 // Every value read here is a copy; nothing changes on the system until the
-                // assignments through main2 below.
+                // assignments through main below.
                 var velocitySpeed = part.main.startSpeed;
                 var simulationSpeed = part.main.simulationSpeed;
                 var gravitySpeed = part.main.gravityModifier;
@@ -39,11 +39,11 @@ namespace Moon.EffectsFramework
                 simulationSpeed *= SimulationSpeedMultiplier;
                 gravitySpeed.multiplier *= GravityMultiplier;
                 lifeTime.multiplier *= LifeTimeMultiplier;
-                var main2 = part.main;
-                main2.startSpeed = velocitySpeed;
-                main2.simulationSpeed = simulationSpeed;
-                main2.gravityModifier = gravitySpeed;
-                main2.startLifetime = lifeTime;
+                var main = part.main;
+                main.startSpeed = velocitySpeed;
+                main.simulationSpeed = simulationSpeed;
+                main.gravityModifier = gravitySpeed;
+                main.startLifetime = lifeTime;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Moon.Core;
 using UnityEngine;
 
@@ -8,7 +7,7 @@ namespace Moon.EffectsFramework
 {
     public class MoonEffectsResolver
     {
-        private static Type[] m_componentTypes;
+        private static Type[] s_componentTypes;
 
         /// <summary>
         /// Spawns the effect (override prefab when set), applies every variation, optionally
@@ -21,12 +20,12 @@ namespace Moon.EffectsFramework
             GameObject gameObject =
                 (!(effectComposition is MoonEffectOverride moonEffectOverride) ||
                  moonEffectOverride.Override == null)
-                    ? UnityEngine.Object.Instantiate(effectComposition.Prefab, position, rotation).gameObject
-                    : UnityEngine.Object.Instantiate(moonEffectOverride.Override, position, rotation).gameObject;
+                    ? UnityEngine.Object.Instantiate(effectComposition.Prefab, position, rotation)
+                    : UnityEngine.Object.Instantiate(moonEffectOverride.Override, position, rotation);
             MoonEffectComponentCache moonEffectComponentCache = new MoonEffectComponentCache(gameObject);
-            foreach (MoonEffectVariantionInstance variantion in effectComposition.Variantions)
+            foreach (MoonEffectVariantionInstance variation in effectComposition.Variantions)
             {
-                variantion.Variation.Apply(moonEffectComponentCache, revertHandle);
+                variation.Variation.Apply(moonEffectComponentCache, revertHandle);
             }
 
             // Recording happens after variations are applied but before modifier components are
@@ -37,19 +36,18 @@ namespace Moon.EffectsFramework
                     revertHandle);
             }
 
-            foreach (MoonEffectVariantionInstance variantion2 in effectComposition.Variantions)
+            foreach (MoonEffectVariantionInstance variation in effectComposition.Variantions)
             {
                 // Adds a component of the modifier's type; it is initialised and registered for
                 // its timings only when the add succeeds.
-                if (gameObject.TryAddComponent(variantion2.CustomModifier.GetType(), out Component component))
+                if (gameObject.TryAddComponent(variation.CustomModifier.GetType(), out Component component))
                 {
                     IMoonEffectModifierComponent moonEffectModifierComponent =
                         (IMoonEffectModifierComponent)component;
                     moonEffectModifierComponent.Init(revertHandle);
-                    component.TryGetComponent(out IIustralEffectComponent component2);
-                    MoonEffectRevertHandle effecthandle = revertHandle;
-                    component2?.OnEnter(effecthandle);
-                    foreach (EventTime timing in variantion2.CustomModifier.Timings)
+                    component.TryGetComponent(out IIustralEffectComponent effectComponent);
+                    effectComponent?.OnEnter(revertHandle);
+                    foreach (EventTime timing in variation.CustomModifier.Timings)
                     {
                         moonEffectModifierComponent.Register(timing);
                     }
@@ -58,27 +56,25 @@ namespace Moon.EffectsFramework
 
             // The reflection scan over all loaded assemblies runs once and is cached for later
             // spawns.
-            if (m_componentTypes == null)
+            if (s_componentTypes == null)
             {
-                m_componentTypes = AppDomain.CurrentDomain.GetAssemblies()
-                    .SelectMany((Assembly assembly) => assembly.GetTypes()).Where((Type type) =>
+                s_componentTypes = AppDomain.CurrentDomain.GetAssemblies()
+                    .SelectMany(assembly => assembly.GetTypes()).Where(type =>
                         typeof(IMoonEffectModifierComponent).IsAssignableFrom(type) && type.IsClass)
-                    .ToList().ToArray();
+                    .ToArray();
             }
 
-            Type[] componentTypes = m_componentTypes;
             // Initialises every modifier component found on the spawned object and its active
             // children, including ones added just above, so those may be initialised a second
             // time.
-            foreach (Type type in componentTypes)
+            foreach (Type type in s_componentTypes)
             {
-                foreach (Component componentsInChild in gameObject.GetComponentsInChildren(type))
+                foreach (Component componentInChild in gameObject.GetComponentsInChildren(type))
                 {
-                    ((IMoonEffectModifierComponent)componentsInChild).Init(revertHandle);
-                    if (componentsInChild.TryGetComponent(out IIustralEffectComponent component3))
+                    ((IMoonEffectModifierComponent)componentInChild).Init(revertHandle);
+                    if (componentInChild.TryGetComponent(out IIustralEffectComponent effectComponent))
                     {
-                        MoonEffectRevertHandle effecthandle2 = revertHandle;
-                        component3.OnEnter(effecthandle2);
+                        effectComponent.OnEnter(revertHandle);
                     }
                 }
             }
