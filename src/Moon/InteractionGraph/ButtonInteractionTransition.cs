@@ -1,6 +1,5 @@
 using System;
 using Moon.Core;
-using Moon.InteractionGraph;
 using UnityEngine;
 
 namespace Moon.InteractionGraph
@@ -27,9 +26,9 @@ namespace Moon.InteractionGraph
 
         private bool m_buttonPressed;
 
-        private Action<InteractionGraphContext> OnActivatedBacking;
+        private Action<InteractionGraphContext> m_onActivated;
 
-        private Action<InteractionGraphContext> OnFinishedBacking;
+        private Action<InteractionGraphContext> m_onFinished;
 
         public InteractionBidingButton Button => InteractionButton;
 
@@ -40,14 +39,14 @@ namespace Moon.InteractionGraph
 
         public Action<InteractionGraphContext> OnActivated
         {
-            get { return OnActivatedBacking; }
-            set { OnActivatedBacking = value; }
+            get { return m_onActivated; }
+            set { m_onActivated = value; }
         }
 
         public Action<InteractionGraphContext> OnFinished
         {
-            get { return OnFinishedBacking; }
-            set { OnFinishedBacking = value; }
+            get { return m_onFinished; }
+            set { m_onFinished = value; }
         }
 
         public bool IsCompleted => m_buttonPressed;

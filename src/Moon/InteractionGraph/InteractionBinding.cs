@@ -1,6 +1,5 @@
 using System;
 using Moon.Core;
-using Moon.InteractionGraph;
 using UnityEngine;
 
 namespace Moon.InteractionGraph
