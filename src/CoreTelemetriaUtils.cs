@@ -8,7 +8,7 @@ public static class CoreTelemetriaUtils
 {
     private static Action<CharacterData> s_applyCharacterData;
 
-    public static Moon.Telemetria.SystemInformation SystemInformation;
+    public static SystemInformation SystemInformation;
 
     private static Telemetria s_instance;
     private static float s_sessionStartTime;
@@ -34,7 +34,7 @@ public static class CoreTelemetriaUtils
     /// <summary>
     /// Creates the Telemetria on the first call.
     /// </summary>
-    public static Moon.Telemetria.Telemetria Instance
+    public static Telemetria Instance
     {
         get
         {
@@ -85,7 +85,7 @@ public static class CoreTelemetriaUtils
     static Telemetria InitializeTelemetria()
     {
         s_sessionStartTime = Time.realtimeSinceStartup;
-        SystemInformation = new Moon.Telemetria.SystemInformation
+        SystemInformation = new SystemInformation
         {
             ProcessorType = SystemInfo.processorType,
             SystemMemorySize = SystemInfo.systemMemorySize

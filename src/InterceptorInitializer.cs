@@ -6,7 +6,7 @@ public static class InterceptorInitializer
 {
     static int s_lastTrackedFrame;
     
-    public static Moon.InterceptorUtils.InterceptorSink SharedSink;
+    public static InterceptorSink SharedSink;
     public static bool Full;
 
 
@@ -25,7 +25,7 @@ public static class InterceptorInitializer
     /// <summary>
     /// Being readonly and static, this can only be assigned in the static constructor below.
     /// </summary>
-    static readonly System.Threading.Thread s_mainThread;
+    static readonly Thread s_mainThread;
     static InterceptorInitializer()
     {
         s_mainThread = Thread.CurrentThread;

@@ -3,10 +3,10 @@ using Moon.EffectsFramework;
 
 public class MoonEffectPools
 {
-    public static Moon.EffectsFramework.MoonEffectRevertHandlePool RevertHandle;
-    public static Moon.EffectsFramework.MoonEffectGenericRevertibleData.MoonEffectRevertibleRendererDataPool RendererData;
-    public static Moon.EffectsFramework.MoonEffectGenericRevertibleData.MoonEffectRevertibleParticleDataPool ParticleData;
-    public static Moon.EffectsFramework.MoonEffectGenericRevertibleData.MoonEffectRevertibleDataPool RevertableData;
+    public static MoonEffectRevertHandlePool RevertHandle;
+    public static MoonEffectGenericRevertibleData.MoonEffectRevertibleRendererDataPool RendererData;
+    public static MoonEffectGenericRevertibleData.MoonEffectRevertibleParticleDataPool ParticleData;
+    public static MoonEffectGenericRevertibleData.MoonEffectRevertibleDataPool RevertableData;
 
     public static void ClearAllDataPools()
     {
