@@ -76,7 +76,7 @@ namespace Moon.InteractionGraph
                     return graph.LastTransitionDidModifyState;
                 }
 
-                return (source as IInteractionNodeCallbackNotifier) is { IsCompleted: false };
+                return source is IInteractionNodeCallbackNotifier { IsCompleted: false };
             }
         }
     }
